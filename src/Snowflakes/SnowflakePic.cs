@@ -3,6 +3,7 @@
 // SnowFlakes Project...
 //-----------------------------------------------------------------
 using System;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -48,7 +49,9 @@ namespace Snowflakes
             set
             {
                 string[] pathParts = ImgSource.Split('\\');
-                imgName = pathParts[pathParts.Length - 1].Split('.')[0];
+                // It names the snowflake's animations too, so it must be an identifier:
+                // "_", then the letters and digits, each other character as "_" and its hex code.
+                imgName = "_" + Regex.Replace(pathParts[pathParts.Length - 1].Split('.')[0], @"[^\p{L}\p{Nd}]", m => "_" + ((int)m.Value[0]).ToString("X4"));
             }
         }
         private Visibility vis;
