@@ -84,7 +84,7 @@ namespace Snowflakes
             randomBlowingNum = ranNum.Next(0, Convert.ToInt32(SystemParameters.WorkArea.Width));
             randomBlowingTime = ranNum.Next(MINBLOWINGTIME, MAXBLOWINGTIME);
             randomFallingTime = ranNum.Next(MINFALLINGTIME, MAXFALLINGTIME);
-            DoubleAnimation doubleAnimFalling = new DoubleAnimation((randomFallingNum + 225), TimeSpan.FromSeconds(randomFallingTime));
+            DoubleAnimation doubleAnimFalling = new DoubleAnimation((randomFallingNum + EXTRAMARGINTOFALL), TimeSpan.FromSeconds(randomFallingTime));
             doubleAnimFalling.Completed += new EventHandler(doubleAnimFalling_Completed);
             doubleAnimFalling.Name = wedPic.ImgName;
             DoubleAnimation doubleAnimBlowing = new DoubleAnimation(randomBlowingNum, TimeSpan.FromSeconds(randomBlowingTime));
@@ -106,7 +106,7 @@ namespace Snowflakes
                     if (!wedPic.IsEnlarged)
                     {
                         wedPic.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, null);
-                        doubleAnim = new DoubleAnimation((randomFallingNum + 225), TimeSpan.FromSeconds(randomFallingTime));
+                        doubleAnim = new DoubleAnimation((randomFallingNum + EXTRAMARGINTOFALL), TimeSpan.FromSeconds(randomFallingTime));
                         doubleAnim.Completed += new EventHandler(doubleAnimFalling_Completed);
                         doubleAnim.Name = wedPic.ImgName;
                         wedPic.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, doubleAnim);
