@@ -177,8 +177,8 @@ namespace Snowflakes
             // Saves current positions of the snowflake...
             snowFlakePic.TranslateTransX = snowFlakePic.TranslateTrans.X;
             snowFlakePic.TranslateTransY = snowFlakePic.TranslateTrans.Y;
-            snowFlakePic.ZIndex = Panel.GetZIndex((UIElement)snowFlakePic);
-            Panel.SetZIndex((UIElement)snowFlakePic,snowflakeCollection.SnowflakeCol.Count+1);
+            snowFlakePic.ZIndex = Panel.GetZIndex(snowFlakePic);
+            Panel.SetZIndex(snowFlakePic,snowflakeCollection.SnowflakeCol.Count+1);
             snowFlakePic.IsEnlarged = true;
             // Fadein and out of the background ellipse...
             DoubleAnimation fadeInOutDoubleAnim = new DoubleAnimation(0.0, TimeSpan.FromSeconds(FADEINFILL));           
@@ -215,7 +215,7 @@ namespace Snowflakes
             snowFlakePic.ScaleTrans.BeginAnimation(ScaleTransform.ScaleYProperty, scaleYAnim);
             translateXAnim = new DoubleAnimation(snowFlakePic.TranslateTransX, TimeSpan.FromSeconds(2));
             translateYAnim = new DoubleAnimation(snowFlakePic.TranslateTransY, TimeSpan.FromSeconds(2));
-            Panel.SetZIndex((UIElement)snowFlakePic,snowFlakePic.ZIndex);
+            Panel.SetZIndex(snowFlakePic,snowFlakePic.ZIndex);
             snowFlakePic.IsEnlarged = false;
             // Fadein and out of the background ellipse...
             DoubleAnimation fadeInOutDoubleAnim = new DoubleAnimation(1.0, TimeSpan.FromSeconds(FADEINOTHERFILL));
