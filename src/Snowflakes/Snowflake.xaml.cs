@@ -22,8 +22,7 @@ namespace Snowflakes
             ImgSource = snowflakePic.ImgSource;
             ImgName = snowflakePic.ImgName;
             IsEnlarged = false;
-            ImageBrush ibr = new ImageBrush(snowflakePic.Source);
-            ellipseBackground.Fill = ibr;
+            ellipseBackground.Fill = new ImageBrush(snowflakePic.Source);
             //create a transform group to be able to scale and translate the image...
             ScaleTrans = new ScaleTransform(0.25, 0.25, 0.5, 0.5);
             TranslateTrans = new TranslateTransform(0.0, 0.0);

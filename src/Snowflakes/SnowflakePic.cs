@@ -22,8 +22,7 @@ namespace Snowflakes
             Vis = Visibility.Collapsed;
             
             // Code to add the images to the collection...
-            BitmapImage bi=new BitmapImage(new Uri(ImgSource));
-            Source=bi;            
+            Source=new BitmapImage(new Uri(ImgSource));
             ScaleTrans = new ScaleTransform(0.25, 0.25, 0.5, 0.5);
             TranslateTrans = new TranslateTransform(0.0, 0.0);
             TransformGroup transGroup = new TransformGroup();

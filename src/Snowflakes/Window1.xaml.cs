@@ -203,8 +203,7 @@ namespace Snowflakes
             DoubleAnimation scaleYAnim;
             DoubleAnimation translateXAnim;
             DoubleAnimation translateYAnim;
-            System.Windows.Threading.DispatcherTimer timerSnowFlakeToLoad = (System.Windows.Threading.DispatcherTimer)sender;
-            timerSnowFlakeToLoad.Stop();
+            ((System.Windows.Threading.DispatcherTimer)sender).Stop();
             // DoubleAnimations to make the image get back to being a smaller snowflake...
             scaleXAnim = new DoubleAnimation(0.5, TimeSpan.FromSeconds(0));
             snowFlakePic.ScaleTrans.BeginAnimation(ScaleTransform.CenterXProperty, scaleXAnim);
