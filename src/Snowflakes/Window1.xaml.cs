@@ -70,28 +70,28 @@ namespace Snowflakes
             {
                 if (element.GetType().Equals(typeof(Snowflake)))
                 {
-                    Snowflake wedPic = (Snowflake)element;
+                    Snowflake snowflake = (Snowflake)element;
                     CANVASSETTOP += 0.5;
                    
-                    Canvas.SetTop(wedPic, CANVASSETTOP);
-                    repeatSnowFall(wedPic);
+                    Canvas.SetTop(snowflake, CANVASSETTOP);
+                    repeatSnowFall(snowflake);
                 }
             }           
         }
 
-        private void repeatSnowFall(Snowflake wedPic)
+        private void repeatSnowFall(Snowflake snowflake)
         {
             randomBlowingNum = ranNum.Next(0, Convert.ToInt32(SystemParameters.WorkArea.Width));
             randomBlowingTime = ranNum.Next(MINBLOWINGTIME, MAXBLOWINGTIME);
             randomFallingTime = ranNum.Next(MINFALLINGTIME, MAXFALLINGTIME);
             DoubleAnimation doubleAnimFalling = new DoubleAnimation((randomFallingNum + EXTRAMARGINTOFALL), TimeSpan.FromSeconds(randomFallingTime));
             doubleAnimFalling.Completed += new EventHandler(doubleAnimFalling_Completed);
-            doubleAnimFalling.Name = wedPic.ImgName;
+            doubleAnimFalling.Name = snowflake.ImgName;
             DoubleAnimation doubleAnimBlowing = new DoubleAnimation(randomBlowingNum, TimeSpan.FromSeconds(randomBlowingTime));
-            doubleAnimBlowing.Name = wedPic.ImgName;
+            doubleAnimBlowing.Name = snowflake.ImgName;
             doubleAnimBlowing.Completed += new EventHandler(doubleAnimBlowing_Completed);
-            wedPic.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, doubleAnimFalling);
-            wedPic.TranslateTrans.BeginAnimation(TranslateTransform.XProperty, doubleAnimBlowing);           
+            snowflake.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, doubleAnimFalling);
+            snowflake.TranslateTrans.BeginAnimation(TranslateTransform.XProperty, doubleAnimBlowing);           
         }
 
         void doubleAnimFalling_Completed(object sender, EventArgs e)
@@ -99,17 +99,17 @@ namespace Snowflakes
             Clock clock = (Clock)sender;
             DoubleAnimation doubleAnim = (DoubleAnimation)clock.Timeline;
             // Get the current snowflake...
-            foreach (Snowflake wedPic in snowflakeCollection.SnowflakeCol)
+            foreach (Snowflake snowflake in snowflakeCollection.SnowflakeCol)
             {
-                if (wedPic.ImgName.Equals(doubleAnim.Name))
+                if (snowflake.ImgName.Equals(doubleAnim.Name))
                 {
-                    if (!wedPic.IsEnlarged)
+                    if (!snowflake.IsEnlarged)
                     {
-                        wedPic.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, null);
+                        snowflake.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, null);
                         doubleAnim = new DoubleAnimation((randomFallingNum + EXTRAMARGINTOFALL), TimeSpan.FromSeconds(randomFallingTime));
                         doubleAnim.Completed += new EventHandler(doubleAnimFalling_Completed);
-                        doubleAnim.Name = wedPic.ImgName;
-                        wedPic.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, doubleAnim);
+                        doubleAnim.Name = snowflake.ImgName;
+                        snowflake.TranslateTrans.BeginAnimation(TranslateTransform.YProperty, doubleAnim);
                     }
                 }
             }
@@ -120,16 +120,16 @@ namespace Snowflakes
             Clock clock = (Clock)sender;
             DoubleAnimation doubleAnim = (DoubleAnimation)clock.Timeline;
             // Get the current snowflake...
-            foreach (Snowflake wedPic in snowflakeCollection.SnowflakeCol)
+            foreach (Snowflake snowflake in snowflakeCollection.SnowflakeCol)
             {
-                if (wedPic.ImgName.Equals(doubleAnim.Name))
+                if (snowflake.ImgName.Equals(doubleAnim.Name))
                 {
                     randomBlowingNum = ranNum.Next(0, Convert.ToInt32(SystemParameters.WorkArea.Width));
                     randomBlowingTime = ranNum.Next(MINBLOWINGTIME, MAXBLOWINGTIME);
                     doubleAnim = new DoubleAnimation(randomBlowingNum, TimeSpan.FromSeconds(randomBlowingTime));
-                    doubleAnim.Name = wedPic.ImgName;
+                    doubleAnim.Name = snowflake.ImgName;
                     doubleAnim.Completed += new EventHandler(doubleAnimBlowing_Completed);
-                    wedPic.TranslateTrans.BeginAnimation(TranslateTransform.XProperty, doubleAnim);
+                    snowflake.TranslateTrans.BeginAnimation(TranslateTransform.XProperty, doubleAnim);
                 }
             }
         }
@@ -147,9 +147,9 @@ namespace Snowflakes
             {
                 snowflakePicCollection.SnowflakePicsCollection.Add(new SnowflakePic(file));
             }
-            foreach (SnowflakePic wedPic in snowflakePicCollection.SnowflakePicsCollection)
+            foreach (SnowflakePic pic in snowflakePicCollection.SnowflakePicsCollection)
             {
-                Snowflake snowflake = new Snowflake(wedPic);
+                Snowflake snowflake = new Snowflake(pic);
                 snowflakeCollection.SnowflakeCol.Add(snowflake);
                 canvasMainContainer.Children.Add(snowflake);
             }
